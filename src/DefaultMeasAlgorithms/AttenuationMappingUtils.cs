@@ -3,6 +3,7 @@ using Agilent.Physics;
 using Agilent.SAPhysics.AttenuationMapping;
 using Agilent.SAPhysics.PowerRanging;
 using Agilent.SA.Utils;
+using CompleteEventArgs = Agilent.SAPhysics.AttenuationMapping.CompleteEventArgs;
 
 namespace Agilent.SA.MAC
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Diagnostics;
 using Agilent.Physics;
 using Agilent.SA.InstInterfaces;
-using Agilent.SA.SystemInternal;
 using Agilent.SA.Utils;
 
 namespace Agilent.SA.MAC

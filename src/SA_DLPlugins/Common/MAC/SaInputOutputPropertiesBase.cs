@@ -6,10 +6,7 @@ namespace Agilent.SA.MAC
     using System.Linq;
     using System.Text;
     using Agilent.Physics;
-    using Agilent.SA.Dsp;
     using Agilent.SA.InstInterfaces;
-    using Agilent.SA.Instrument.Shared;
-    using Agilent.SA.Physics;
     using Agilent.SA.Types;
     using Agilent.SA.Utils;
     using Agilent.SAPhysics;
@@ -501,7 +498,7 @@ namespace Agilent.SA.MAC
 			return retVal;
 		}
 
-		public void SetupVariables(Agilent.SA.Utils.IVariables variables)
+		public void SetupVariables(IVariables variables)
 		{
 			if (variables != null)
 			{
@@ -565,7 +562,7 @@ namespace Agilent.SA.MAC
 
 		#region Protected and Private Methods
 
-		protected virtual void AddVariables(Agilent.SA.Utils.IVariables variables)
+		protected virtual void AddVariables(IVariables variables)
 		{
 			variables.Add("Analog Out", AnalogOut);
 			variables.Add("Analog Out Conflict", AnalogOutConflict);
@@ -631,7 +628,7 @@ namespace Agilent.SA.MAC
 		}
 
 
-		protected virtual void ConstructRelations(Agilent.SA.Utils.IVariables variables)
+		protected virtual void ConstructRelations(IVariables variables)
 		{
 			variables["Analog Out"].Getter += new GetValueHandler(GetAnalogOut);
 			variables["Analog Out"].Setter += new SetValueHandler(SetAnalogOut);

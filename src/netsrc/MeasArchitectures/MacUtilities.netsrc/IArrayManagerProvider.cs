@@ -40,4 +40,12 @@ namespace Agilent.SA.MAC
         /// </summary>
         bool Active { get; }
     }
+
+    /// <summary>
+    /// Interface defining the public methods and properties
+    /// for the ArrayManagerProvider class 
+    ///</summary>
+    public interface IArrayManagerProviderImpl : IArrayManagerProvider, INotifyUpdated
+    {
+    }
 }

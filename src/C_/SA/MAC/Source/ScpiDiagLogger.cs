@@ -8,7 +8,6 @@ using System.Threading;
 
 using Agilent.SA.InstInterfaces;
 using Agilent.SA.Utils;
-using Agilent.SA.SystemInternal;
 
 namespace Agilent.SA.MAC
 {
