@@ -13,6 +13,15 @@ namespace Agilent.SA.MAC.Tests
 {
     public class RuntimeTests : InstrumentTest
     {
+        private readonly Measurement m_spectrum = new Measurement { ID = 7, Name = "Spectrum" };
+
+        private void AcquireSegment()
+        {
+            ScpiDiagLogger.SegmentStart(m_spectrum, "acquire");
+            ScpiDiagLogger.Mark(m_spectrum, "acquire", "half way");
+            ScpiDiagLogger.SegmentStop(m_spectrum, "acquire");
+        }
+
         [Fact]
         public void EngineThreadRunsASignalledMethodWithItsArgument()
         {
@@ -84,11 +93,7 @@ namespace Agilent.SA.MAC.Tests
         public void SegmentsAndMarksAreSentToTheCodeTimer()
         {
             SpeedMarkers.SpeedMarkerEnable = true;
-            Measurement measurement = new Measurement { ID = 7, Name = "Spectrum" };
-
-            ScpiDiagLogger.SegmentStart(measurement, "acquire");
-            ScpiDiagLogger.Mark(measurement, "acquire", "half way");
-            ScpiDiagLogger.SegmentStop(measurement, "acquire");
+            AcquireSegment();
             SpeedMarker.Mark("scope");
             Assert.Equal(new[] { "#7:Measurement:Spectrum - acquire starting...", "#7:Measurement:Spectrum - acquire half way", "#7:Measurement:Spectrum - acquire done", "scope" }, SpeedMarkers.Marks);
         }
@@ -105,10 +110,7 @@ namespace Agilent.SA.MAC.Tests
         public void NothingIsSentWhileSpeedMarkersAndStatsAreOff()
         {
             DiagStats.DebugSwitch.Level = TraceLevel.Verbose;
-            Measurement measurement = new Measurement { ID = 1, Name = "Spectrum" };
-            ScpiDiagLogger.SegmentStart(measurement, "acquire");
-            ScpiDiagLogger.Mark(measurement, "acquire", "half way");
-            ScpiDiagLogger.SegmentStop(measurement, "acquire");
+            AcquireSegment();
             Assert.Empty(SpeedMarkers.Marks);
             Assert.Empty(DiagStats.Intervals);
             Assert.Empty(DiagStats.Markers);
@@ -117,19 +119,18 @@ namespace Agilent.SA.MAC.Tests
         [Fact]
         public void StatsReportIntervalsAtInfoAndMarkersAtVerbose()
         {
-            Measurement measurement = new Measurement { ID = 7, Name = "Spectrum" };
             ScpiDiagLogger.StatsDebugSwitch.Level = TraceLevel.Info;
             DiagStats.DebugSwitch.Level = TraceLevel.Info;
-            ScpiDiagLogger.SegmentStart(measurement, "acquire", "start");
-            ScpiDiagLogger.Mark(measurement, "acquire", "half way");
-            ScpiDiagLogger.SegmentStop(measurement, "acquire", "5 points");
+            ScpiDiagLogger.SegmentStart(m_spectrum, "acquire", "start");
+            ScpiDiagLogger.Mark(m_spectrum, "acquire", "half way");
+            ScpiDiagLogger.SegmentStop(m_spectrum, "acquire", "5 points");
             Assert.Single(DiagStats.Intervals);
             Assert.Matches("^MAC #7:Measurement:Spectrum - acquire: [0-9.E-]+ ms 5 points$", DiagStats.Intervals[0]);
             Assert.Empty(DiagStats.Markers);
 
             ScpiDiagLogger.StatsDebugSwitch.Level = TraceLevel.Verbose;
             DiagStats.DebugSwitch.Level = TraceLevel.Verbose;
-            ScpiDiagLogger.Mark(measurement, "acquire", "half way");
+            ScpiDiagLogger.Mark(m_spectrum, "acquire", "half way");
             Assert.Equal(new[] { "MAC #7:Measurement:Spectrum - acquire: half way" }, DiagStats.Markers);
             Assert.Empty(SpeedMarkers.Marks);
         }
@@ -138,15 +139,14 @@ namespace Agilent.SA.MAC.Tests
         public void TheStaticResetDropsTheCachedServices()
         {
             SpeedMarkers.SpeedMarkerEnable = true;
-            Measurement measurement = new Measurement { ID = 1, Name = "Spectrum" };
-            ScpiDiagLogger.SegmentStart(measurement, "acquire");
+            ScpiDiagLogger.SegmentStart(m_spectrum, "acquire");
             CodeTimer.Timer newTimer = new CodeTimer.Timer { SpeedMarkerEnable = true };
             InstrumentServiceProvider.RegisterService(newTimer);
 
             StaticResetHandler.ResetAll();
-            ScpiDiagLogger.SegmentStop(measurement, "acquire");
-            Assert.Equal(new[] { "#1:Measurement:Spectrum - acquire starting..." }, SpeedMarkers.Marks);
-            Assert.Equal(new[] { "#1:Measurement:Spectrum - acquire done" }, newTimer.Marks);
+            ScpiDiagLogger.SegmentStop(m_spectrum, "acquire");
+            Assert.Equal(new[] { "#7:Measurement:Spectrum - acquire starting..." }, SpeedMarkers.Marks);
+            Assert.Equal(new[] { "#7:Measurement:Spectrum - acquire done" }, newTimer.Marks);
         }
 
         [Fact]
