@@ -84,5 +84,5 @@ namespace Agilent.SA.Types
 
     public enum BbiqInputConfig { }
 
-    public enum ManualAutoOff { Manual, Auto, Off }
+    public enum ManualAutoOff { Manual, Auto }
 }
