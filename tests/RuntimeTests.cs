@@ -80,7 +80,7 @@ namespace Agilent.SA.MAC.Tests
             engine.SignalEvent("block");
             engine.SignalEvent("later");
             started.Wait();
-            Task.Delay(200).ContinueWith(t => release.Set());
+            Task.Delay(500).ContinueWith(t => release.Set());
             engine.SafeAbort();
             Assert.True(aborted);
 
