@@ -31,6 +31,16 @@ namespace Agilent.SA.MAC.Tests
             Assert.True(props.Dirty);
             Assert.StartsWith("NotOutput,False,322500000,0,True,", SAInputOutputProperties.SpecToString(spec));
             Assert.Matches("^#[0-9]+-meas: AnalogOut=NotOutput,.*,AuxIFFreq=322500000,.*,Dirty=True$", props.ToString());
+
+            spec.AmpcorApplyCorrections = true;
+            props.DataStore = spec;
+            Assert.True(props.AmpcorApplyCorrections);
+            spec.MPAdapterAmpcorApplyCorrections = true;
+            props.DataStore = spec;
+            Assert.True(props.MPAdapterAmpcorApplyCorrections);
+            spec.AmpcorRFIO4Device = new[] { RfCorrectionRFIODevice.preAmpOn };
+            props.DataStore = spec;
+            Assert.Same(spec.AmpcorRFIO4Device, props.AmpcorRFIO4Device);
         }
 
         [Fact]
@@ -38,6 +48,8 @@ namespace Agilent.SA.MAC.Tests
         {
             SAInputOutputProperties props = new SAInputOutputProperties();
             props.AuxIFFreq = 1e6;
+            props.AmpcorApplyCorrections = true;
+            props.MPAdapterAmpcorApplyCorrections = true;
             props.Dirty = false;
 
             props.AuxIFFreq = 1e6;
@@ -115,6 +127,8 @@ namespace Agilent.SA.MAC.Tests
             SAInputOutputProperties source = new SAInputOutputProperties();
             source.AuxIFFreq = 7e6;
             source.GetNewMixerSetup(IFTypes.IFHigh);
+            source.AmpcorRFIO3Device = new[] { RfCorrectionRFIODevice.preAmpOn };
+            source.AmpcorRFIO4Device = new[] { RfCorrectionRFIODevice.preAmpOff };
             SAInputOutputProperties target = new SAInputOutputProperties();
 
             source.ApplySettings(target);

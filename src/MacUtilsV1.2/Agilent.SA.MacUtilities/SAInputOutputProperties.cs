@@ -1478,7 +1478,7 @@ namespace Agilent.SA.MAC
 				return false;
 			}
 
-			if( specA.AmpcorApplyCorrections != false)
+			if( specA.AmpcorApplyCorrections != specB.AmpcorApplyCorrections)
 			{
 				return false;
 			}
@@ -1495,6 +1495,14 @@ namespace Agilent.SA.MAC
 				return false;
 			}
 			if( specA.AmpcorRFIO2Device != specB.AmpcorRFIO2Device)
+			{
+				return false;
+			}
+			if( specA.AmpcorRFIO3Device != specB.AmpcorRFIO3Device)
+			{
+				return false;
+			}
+			if( specA.AmpcorRFIO4Device != specB.AmpcorRFIO4Device)
 			{
 				return false;
 			}
@@ -1518,7 +1526,7 @@ namespace Agilent.SA.MAC
 			{
 				return false;
 			}
-			if( specA.MPAdapterAmpcorApplyCorrections != false)
+			if( specA.MPAdapterAmpcorApplyCorrections != specB.MPAdapterAmpcorApplyCorrections)
 			{
 				return false;
 			}

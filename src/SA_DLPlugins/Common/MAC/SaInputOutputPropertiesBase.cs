@@ -436,6 +436,8 @@ namespace Agilent.SA.MAC
 			applyTo.AmpcorRfPort = this.AmpcorRfPort;
 			applyTo.AmpcorRFIO1Device = this.AmpcorRFIO1Device;
 			applyTo.AmpcorRFIO2Device = this.AmpcorRFIO2Device;
+			applyTo.AmpcorRFIO3Device = this.AmpcorRFIO3Device;
+			applyTo.AmpcorRFIO4Device = this.AmpcorRFIO4Device;
             applyTo.AmpcorRFIOHDDevice = this.AmpcorRFIOHDDevice;
             applyTo.AmpcorRFIOFDDevice = this.AmpcorRFIOFDDevice;
             applyTo.AmpcorFrequencyInterpolation = this.AmpcorFrequencyInterpolation;
