@@ -11,11 +11,11 @@ namespace Agilent.SA.MAC
     /// </summary>
     public class ArraySegmentExWrapper<T> : IArraySegmentExWrapper<T>
     {
-        private readonly ArraySegmentEx<T> _mArrayObje;
+        private readonly ArraySegmentEx<T> _innerObject;
 
-        public ArraySegmentExWrapper(ArraySegmentEx<T> mArrayObje)
+        public ArraySegmentExWrapper(ArraySegmentEx<T> innerObject)
         {
-            _mArrayObje = mArrayObje;
+            _innerObject = innerObject;
         }
 
         public void Resize(int count)
@@ -317,7 +317,7 @@ namespace Agilent.SA.MAC
 
         public ArraySegmentEx<T> InnerObject
         {
-            get { return _mArrayObje; }
+            get { return _innerObject; }
         }
 
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()

@@ -3,7 +3,6 @@ using System.Linq;
 using Agilent.SA.InstInterfaces;
 using Keysight.SA.Data;
 using Agilent.SA.Types;
-using Agilent.SA.InstInterfaces;
 
 
 namespace Agilent.SA.MAC
