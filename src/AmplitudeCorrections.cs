@@ -18,11 +18,8 @@ namespace Agilent.SA.MAC
 
         protected double GetCorrectionValue(double frequency, int correctionNumber)
         {
-            double y = 0.0;
-
             SortArrayOfCorrectionsIntoOrder(correctionNumber);
-            y = YatX(frequency);
-            return y;
+            return YatX(frequency);
         }
 
         private void SortArrayOfCorrectionsIntoOrder(int correctionNumber)
@@ -250,7 +247,7 @@ namespace Agilent.SA.MAC
             #endregion read attributes from System Parameters
 
 			#region convert enum
-            RfCorrectionPort convertedRfInputPort = 0;
+            RfCorrectionPort convertedRfInputPort = RfCorrectionPort.rfCorrectionInternal;
             if (rfInputPort == RfInputPort.rfInputInternal)
             {
                 convertedRfInputPort = RfCorrectionPort.rfCorrectionInternal;
@@ -313,7 +310,7 @@ namespace Agilent.SA.MAC
                                 m_ampCorrRFIOHdDevice[i] == RfCorrectionRFIODevice.preAmpOff) && convertedRfInputPort == RfCorrectionPort.rfCorrectionHD ||
                                 (m_ampCorrRFIOFdDevice[i] == RfCorrectionRFIODevice.preAmpOn ||
                                 m_ampCorrRFIOFdDevice[i] == RfCorrectionRFIODevice.preAmpOff) && convertedRfInputPort == RfCorrectionPort.rfCorrectionFD ||
-                                (int)convertedRfInputPort == 0)
+                                convertedRfInputPort == RfCorrectionPort.rfCorrectionInternal)
                             {
                                 correction +=  GetCorrectionValue(frequency, i);
                             }
@@ -381,9 +378,8 @@ namespace Agilent.SA.MAC
             #endregion read attributes from System Parameters
 			#region convert enum
 
-            MultiportAdapterInputPort convertedMPAdapterInputport = mpAdapterInputport;
-            MPAdapterRfCorrectionPort convertedRfInputPort = 0;
-            switch (convertedMPAdapterInputport)
+            MPAdapterRfCorrectionPort convertedRfInputPort = MPAdapterRfCorrectionPort.MPAdapterRfCorrectionInternal;
+            switch (mpAdapterInputport)
             {
                 case MultiportAdapterInputPort.mpAdapterInputRFIO1:
                     convertedRfInputPort = MPAdapterRfCorrectionPort.MPAdapterRfCorrectionInternal;
@@ -415,7 +411,7 @@ namespace Agilent.SA.MAC
 
             #region CalculateCorrections
             double correction;
-            if (!(m_applyCorrections == true) || !(m_useMPAdapter == true))
+            if (!m_applyCorrections || !m_useMPAdapter)
 			{
 				correction =   0.0;
 			}
@@ -435,7 +431,7 @@ namespace Agilent.SA.MAC
                         {
                             if ((m_mpAdapterampCorrRFIO0Device[i] == RfCorrectionRFIODevice.preAmpOn
                                 || m_mpAdapterampCorrRFIO0Device[i] == RfCorrectionRFIODevice.preAmpOff) 
-                                && ((int)convertedRfInputPort == 0)
+                                && (convertedRfInputPort == MPAdapterRfCorrectionPort.MPAdapterRfCorrectionInternal)
                                 || (m_mpAdapterampCorrRFIO1Device[i] == RfCorrectionRFIODevice.preAmpOn 
                                 || m_mpAdapterampCorrRFIO1Device[i] == RfCorrectionRFIODevice.preAmpOff) 
                                 && convertedRfInputPort == MPAdapterRfCorrectionPort.MPAdapterRfCorrectionRFIO1
@@ -463,7 +459,7 @@ namespace Agilent.SA.MAC
                         } //if (m_mpAdapterampCorrRfPort[i] == convertedRfInputPort)								
                     } // if (m_correctionStates[i])
                 } // for (int i = 0; i < count;i++)
-            } // if (!(m_applyCorrections == true) || !(m_useMPAdapter == true))
+            } // if (!m_applyCorrections || !m_useMPAdapter)
 
             #endregion CalculateCorrections
 

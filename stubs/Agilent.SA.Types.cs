@@ -1,6 +1,6 @@
 // Stand-in for the maker's Agilent.SA.Types assembly: the instrument's setting enums,
 // with the members that MacUtilities names. The correction-port enums keep their
-// internal port at 0, as AmplitudeCorrections compares with 0.
+// internal port at 0, the default of an enum.
 namespace Agilent.SA.Types
 {
     public enum AnalogOutMode { NotOutput, ScreenVideo }
