@@ -196,7 +196,7 @@ namespace Agilent.SA.MAC
             {
                 if (_providers.Contains(providerToRemove))
                 {
-                    if (_activeParent == (object)providerToRemove)
+                    if (_activeParent == providerToRemove)
                     {
                         _activeParent = null;
                     }
@@ -289,7 +289,7 @@ namespace Agilent.SA.MAC
             {
                 if (_observers.Contains(parentToRemove))
                 {
-                    if (_activeParent == (object)parentToRemove)
+                    if (_activeParent == parentToRemove)
                     {
                         _activeParent = null;
                     }

@@ -1648,7 +1648,7 @@ namespace Agilent.SA.MAC
 			sb.AppendFormat(",{0}", spec.Trigger4Out);
 			sb.AppendFormat(",{0}", spec.Trigger4OutPolarity);
 			sb.AppendFormat(",{0}", GuidToShortString(spec.SystemResourcesLock));
-			sb.AppendFormat(",{0}", ((SAInputOutputSpec)spec).MixerSetup.MixerID);
+			sb.AppendFormat(",{0}", spec.MixerSetup.MixerID);
 			sb.AppendFormat(",{0}", spec.useRFPreselector);
 			sb.AppendFormat(",{0}", spec.AmpcorApplyCorrections);
 			sb.AppendFormat(",{0}", spec.AmpcorState);

@@ -396,12 +396,12 @@ namespace Agilent.SA.MAC
 		public void ApplySettings(ISAInputOutputProperties applyTo)
 		{
 			// avoid triggering further replication of any attempts to set values in the replicate list
-			SAInputOutputPropertiesBase sicbApplyTo = applyTo as SAInputOutputPropertiesBase;
-			if (sicbApplyTo != null)
+			SAInputOutputPropertiesBase baseApplyTo = applyTo as SAInputOutputPropertiesBase;
+			if (baseApplyTo != null)
 			{
-				sicbApplyTo.m_ApplySettingsInProcess = true;
-				sicbApplyTo.MixerSetup = this.MixerSetup; // this must be set first!!
-				sicbApplyTo.MixerSetupIFType = this.MixerSetupIFType;
+				baseApplyTo.m_ApplySettingsInProcess = true;
+				baseApplyTo.MixerSetup = this.MixerSetup; // this must be set first!!
+				baseApplyTo.MixerSetupIFType = this.MixerSetupIFType;
 			}
 			applyTo.AnalogOut = this.AnalogOut;
 			applyTo.AnalogOutConflict = this.AnalogOutConflict;
@@ -464,8 +464,8 @@ namespace Agilent.SA.MAC
 			applyTo.MPAdapterPreamp = this.MPAdapterPreamp;
 			applyTo.ServiceLoMode = this.ServiceLoMode;
             
-			if (sicbApplyTo != null)
-				sicbApplyTo.m_ApplySettingsInProcess = false;
+			if (baseApplyTo != null)
+				baseApplyTo.m_ApplySettingsInProcess = false;
 		}
 
 		public void ApplySettingsToReplicateList()
@@ -548,9 +548,7 @@ namespace Agilent.SA.MAC
 		public bool SameAsCurrentSystem()
 		{
 			string reason;
-			bool bRetVal = SameAsCurrentSystem(this, DebugName, out reason);
-
-			return bRetVal;
+			return SameAsCurrentSystem(this, DebugName, out reason);
 
 		}
 
