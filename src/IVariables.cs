@@ -19,12 +19,12 @@ namespace Agilent.SA.MAC
         /// <summary>
         /// Add an item to the typed variables, but only if it doesn't exist
         /// </summary>
-        new void Add(string key, object val);
+        void Add(string key, object val);
 
         /// <summary>
         /// Get and set the underlying table - used externally
         /// </summary>
-        new Hashtable Table { get; set; }
+        Hashtable Table { get; set; }
 
         /// <summary>
         /// Get as a generic type and check instanceof
