@@ -392,7 +392,7 @@ namespace Agilent.SA.MAC
 		public void AddMethod(string e, EventDelegate del)
 		{
 			Trace.WriteLineIf(Diagnostics.TraceSwitch.TraceInfo, "AddMethod:" + e, "Thread:" + name);
-			if (e.Length == 0 || e == null)
+			if (e == null || e.Length == 0)
 			{
 				throw new ArgumentException("Added Method must have the specific name", "e");
 			}
@@ -402,7 +402,7 @@ namespace Agilent.SA.MAC
 		public void AddMethod(string e, EventDelegateWithArg del)
 		{
 			Trace.WriteLineIf(Diagnostics.TraceSwitch.TraceInfo, "AddMethod:" + e, "Thread:" + name);
-			if (e.Length == 0 || e == null)
+			if (e == null || e.Length == 0)
 			{
 				throw new ArgumentException("Added Method must have the specific name", "e");
 			}

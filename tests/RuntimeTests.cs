@@ -60,6 +60,8 @@ namespace Agilent.SA.MAC.Tests
             {
                 engine.AddMethod("plain", () => { });
                 Assert.Throws<ArgumentException>(() => engine.AddMethod("", () => { }));
+                Assert.Throws<ArgumentException>(() => engine.AddMethod(null, () => { }));
+                Assert.Throws<ArgumentException>(() => engine.AddMethod(null, arg => { }));
                 Assert.Throws<ArgumentException>(() => engine.SignalEvent("unknown"));
                 Assert.Throws<ArgumentException>(() => engine.SignalEvent("plain", 1));
             }
