@@ -95,13 +95,13 @@ namespace Agilent.SA.MAC
         public void CopyFrom(IRFInputPowerRange src)
         {
             NumAcquistions = src.NumAcquistions;
-            CenterFrequency = src.CenterFrequency;
-            PeakPower = src.PeakPower;
-            PeakToAveragePowerRatio = src.PeakToAveragePowerRatio;
-            MixerLevelOffset = src.MixerLevelOffset;
-            RangingMode = src.RangingMode;
-            FeGain = src.FeGain;
-            ExternalAtten = src.ExternalAtten;
+            CenterFrequency = src.CenterFrequency?.ToArray();
+            PeakPower = src.PeakPower?.ToArray();
+            PeakToAveragePowerRatio = src.PeakToAveragePowerRatio?.ToArray();
+            MixerLevelOffset = src.MixerLevelOffset?.ToArray();
+            RangingMode = src.RangingMode?.ToArray();
+            FeGain = src.FeGain?.ToArray();
+            ExternalAtten = src.ExternalAtten?.ToArray();
         }
 
 	}

@@ -140,6 +140,10 @@ namespace Agilent.SA.MAC.Tests
             Assert.Equal(new[] { -2.0 }, copy.MixerLevelOffset);
             Assert.Equal(new[] { MAC.PowerRangingMode.MixerPowerTarget }, copy.RangingMode);
             Assert.Equal(new[] { 0.0 }, copy.FeGain);
+
+            data["RangeInDbm"] = 0.0;
+            range.Setup(data);
+            Assert.Equal(new[] { -5.0 }, copy.PeakPower);
         }
 
         [Fact]
