@@ -531,6 +531,14 @@ namespace Agilent.SA.MAC
         same = false;
       }
 
+      if (ioPropA.MixerSetupIFType != ioPropB.MixerSetupIFType)
+      {
+        propertyNames.Add("MixerSetupIFType");
+        aVals.Add(ioPropA.MixerSetupIFType.ToString());
+        bVals.Add(ioPropB.MixerSetupIFType.ToString());
+        same = false;
+      }
+
       if (ioPropA.UseRFPreselector != ioPropB.UseRFPreselector)
       {
         propertyNames.Add("UseRFPreselector");

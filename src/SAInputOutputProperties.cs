@@ -1407,6 +1407,10 @@ namespace Agilent.SA.MAC
 			{
 				return false;
 			}
+			if(specA.MixerSetupIFType != specB.MixerSetupIFType)
+			{
+				return false;
+			}
 			if(specA.MixerSelection != specB.MixerSelection)
 			{
 				return false;

@@ -41,6 +41,9 @@ namespace Agilent.SA.MAC.Tests
             spec.AmpcorRFIO4Device = new[] { RfCorrectionRFIODevice.preAmpOn };
             props.DataStore = spec;
             Assert.Same(spec.AmpcorRFIO4Device, props.AmpcorRFIO4Device);
+            spec.MixerSetupIFType = IFTypes.IFHigh;
+            props.DataStore = spec;
+            Assert.Equal(IFTypes.IFHigh, props.MixerSetupIFType);
         }
 
         [Fact]
@@ -119,6 +122,9 @@ namespace Agilent.SA.MAC.Tests
             Assert.Equal("    AuxIFFreq: A=123        B=0\n  RFInputPort: A=rfIOInput1 B=rfInputInternal", differences);
             Assert.True(SAInputOutputCurrentProxy.Same(a, "A", a, "A", out differences));
             Assert.Equal("", differences);
+            b.MixerSetupIFType = IFTypes.IFHigh;
+            Assert.False(SAInputOutputCurrentProxy.Same(b, "B", new SAInputOutputProperties(), "C", out differences));
+            Assert.Equal("  MixerSetupIFType: B=IFHigh C=IFLow", differences);
         }
 
         [Fact]
