@@ -1343,7 +1343,7 @@ namespace Agilent.SA.MAC
 				sb.Append(" ");
 			}				
 			
-			sb.AppendFormat("{0} changed to {1}, ",propertyName,value.ToString());
+			sb.AppendFormat("{0} changed to {1}, ",propertyName,value);
 			if (sb.Length>m_MinNamePlusChangeClauseLen)
 				m_MinNamePlusChangeClauseLen= sb.Length;
 			while (sb.Length<m_MinNamePlusChangeClauseLen)

@@ -33,6 +33,7 @@ namespace Agilent.SA.MAC.Tests
             InstrumentServiceProvider.RegisterService<IPhysicsRequestFactories>(new PhysicsRequestFactories());
             StaticResetHandler.ResetAll();
             ScpiDiagLogger.StatsDebugSwitch.Level = TraceLevel.Off;
+            SAInputOutputPropertiesBase.m_TraceSwitch.Level = TraceLevel.Off;
             LicenseUtil.InstrumentProductFamily = ProductFamilyEnum.MXA;
         }
 

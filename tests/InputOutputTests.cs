@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using Agilent.Physics;
@@ -44,6 +45,11 @@ namespace Agilent.SA.MAC.Tests
             spec.MixerSetupIFType = IFTypes.IFHigh;
             props.DataStore = spec;
             Assert.Equal(IFTypes.IFHigh, props.MixerSetupIFType);
+
+            SAInputOutputPropertiesBase.m_TraceSwitch.Level = TraceLevel.Info;
+            props.AmpcorState = new[] { true };
+            props.AmpcorState = null;
+            Assert.Null(props.AmpcorState);
         }
 
         [Fact]
