@@ -1978,6 +1978,7 @@ namespace Agilent.SA.MAC
 		protected void ReportException(Exception ex, string propertyName)
 		{
 			string msg = string.Format("Exception while invoking Setter for {0}:\n  Message: {1}", propertyName, ex.Message);
+			Trace.WriteLineIf(TraceSwitch.TraceError, msg, "SAInputOutputProperties");
 
 		}
 

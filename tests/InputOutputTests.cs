@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Agilent.Physics;
@@ -197,10 +198,16 @@ namespace Agilent.SA.MAC.Tests
             SAInputOutputProperties props = new SAInputOutputProperties();
             props.SetupVariables(variables);
             props.AuxIFFreq = 3e6;
+            StringWriter trace = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(trace);
+            Trace.Listeners.Add(listener);
+            SAInputOutputPropertiesBase.m_TraceSwitch.Level = TraceLevel.Error;
 
             variables[SystemIONames.AuxIFFreq].Value = "three MHz";
+            Trace.Listeners.Remove(listener);
             Assert.Equal(3e6, props.AuxIFFreq);
             Assert.Equal(3e6, variables[SystemIONames.AuxIFFreq].Value);
+            Assert.Contains("Exception while invoking Setter for AuxIFFreq", trace.ToString());
         }
 
         [Theory]
